@@ -1,0 +1,12 @@
+namespace Gamelogic.Grids
+{
+	/// <summary>
+	/// Which neighbors count for a rectangular cell: sides only, corners only, or both.
+	/// </summary>
+	public enum RectNeighborType
+	{
+		Main,
+		Diagonals,
+		MainAndDiagonals
+	}
+}
