@@ -33,3 +33,26 @@ public enum SoundType
     Won,
     WordMatch
 }
+
+/// <summary>
+/// Plays the game's sounds through the AudioSource on its GameObject, kept as a single live
+/// instance through the static Instance field.
+/// </summary>
+public class SoundManager : MonoBehaviour {
+	public static SoundManager Instance = null;
+
+	/// <summary>
+	/// One clip for each SoundType, in the order the enum declares them; set in the scene.
+	/// </summary>
+	public AudioClip[] soundClips;
+
+	void Awake () {
+		if (Instance == null){
+			Instance = this;
+		}
+	}
+
+	public void PlaySounds (SoundType soundType) {
+		GetComponent<AudioSource>().PlayOneShot(soundClips[(int)soundType]);
+	}
+}

@@ -3,6 +3,13 @@ using System;
 namespace Gamelogic.Grids
 {
 	/// <summary>
+	/// The non-generic base of grid points.
+	/// </summary>
+	public interface IGridPoint
+	{
+	}
+
+	/// <summary>
 	/// Defines a grid point.
 	/// </summary>
 	/// <typeparam name="TPoint">The type of the point (construction argument).</typeparam>

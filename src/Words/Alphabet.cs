@@ -294,11 +294,11 @@ namespace Gamelogic.Words
 
 		    if(s1.Length == s2.Length) return 0;
 
-		    // When one word is a prefix of the other, the longer word orders first: "ab" against
-		    // "a" gives -1.
-		    if(s1.Length > commonLength) return -1;
+		    // When one word is a prefix of the other, the shorter word orders first: "ab" against
+		    // "a" gives 1.
+		    if(s1.Length > commonLength) return 1;
 
-		    return 1;
+		    return -1;
 	    }
 
 	    #endregion

@@ -60,13 +60,13 @@ namespace Gamelogic.Words
 				Func<string, string> filterFunc = null;
 
 				// FilterMode is treated as bit flags, so several filters can be combined.
-				if ((dictionarySettings.filterMode & FilterMode.LengthFilter) > 0)
+				if ((dictionarySettings.filterMode & FilterMode.WordLength) > 0)
 				{
 					filterFunc = Gamelogic.Words.Dictionaries.DictionaryExtensions.
 						GetLengthFilter(dictionarySettings.minimumWordLength, dictionarySettings.maximumWordLength);
 				}
 
-				if ((dictionarySettings.filterMode & FilterMode.RegexFilter) > 0)
+				if ((dictionarySettings.filterMode & FilterMode.Pattern) > 0)
 				{
 					if (filterFunc == null)
 					{
@@ -92,7 +92,7 @@ namespace Gamelogic.Words
 					}
 				}
 
-				if ((dictionarySettings.filterMode & FilterMode.TransformFilter) > 0)
+				if ((dictionarySettings.filterMode & FilterMode.Custom) > 0)
 				{
 					if (transformations != null && transformations.Length > 0)
 					{

@@ -203,6 +203,20 @@ namespace Gamelogic.Words.Dictionaries
 			return result;
 		}
 
+		/// <summary>
+		/// With phrases, each phrase is one Word, its words joined by a " " letter as in
+		/// FindFirstAnagram(source, true).
+		/// </summary>
+		public IEnumerable<Word> FindAnagrams(Word source, bool phrases)
+		{
+			if (!phrases)
+			{
+				return FindAnagrams(source);
+			}
+
+			return FindPhraseAnagrams(source).Select(words => words.Aggregate((phrase, word) => phrase + new Word(" ") + word));
+		}
+
 		public IEnumerable<List<Word>> FindPhraseAnagrams(string source)
 		{
 			return FindPhraseAnagrams(Alphabet.CreateWord(source, true, true));

@@ -1,0 +1,9 @@
+namespace Gamelogic.Grids
+{
+	/// <summary>
+	/// A cell of a grid.
+	/// </summary>
+	public interface ICell
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Gamelogic.Grids
+{
+	/// <summary>
+	/// The base of objects that build grids.
+	/// </summary>
+	public interface IGridBuilderBase
+	{
+	}
+}
