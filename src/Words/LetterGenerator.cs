@@ -151,8 +151,7 @@ namespace Gamelogic.Words
 
 		public string Next()
 		{
-			// Always returns "a". The inner generator set by the constructors is never used here.
-			return "a";
+			return letterGenerator.Next();
 		}
 
 		#endregion
