@@ -24,7 +24,7 @@ public static class Program
 		new GameObject("PanelHUD").AddComponent<PanelHUD>();
 
 		var menu = PanelMainMenu.ShowPanel();
-		Console.WriteLine("Main menu open under " + menu.gameObject.transform.parent.gameObject.name);
+		Console.WriteLine("Main menu open under " + menu.transform.parent.gameObject.name);
 		menu.OnClickButton("MoreGame");
 		menu.OnClickButton("Play");
 		Console.WriteLine("Category panel open: " + (PanelCategory.Instance != null) + ", main menu open: " + (PanelMainMenu.Instance != null));

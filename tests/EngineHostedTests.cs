@@ -50,13 +50,13 @@ namespace Gamelogic.Words.Tests
 		{
 			var menu = PanelMainMenu.ShowPanel();
 
-			Assert.Same(root.transform, menu.gameObject.transform.parent);
+			Assert.Same(root.transform, menu.transform.parent);
 			Assert.Same(menu, PanelMainMenu.ShowPanel());
 
 			var output = Console(() => menu.OnClickButton("Play"));
 
 			Assert.Contains("PlayOneShot Button", output);
-			Assert.Same(root.transform, PanelCategory.Instance.gameObject.transform.parent);
+			Assert.Same(root.transform, PanelCategory.Instance.transform.parent);
 			Assert.Same(PanelCategory.Instance, PanelCategory.ShowPanel());
 			Assert.Null(PanelMainMenu.Instance);
 			Assert.Null(GameObject.Find("PanelMainMenu(Clone)"));

@@ -50,6 +50,11 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 
+		public Transform transform
+		{
+			get { return gameObject.transform; }
+		}
+
 		public T GetComponent<T>()
 		{
 			return gameObject.GetComponent<T>();
