@@ -39,6 +39,7 @@ namespace Gamelogic.Words.Tests
 			Assert.Equal(W("cat"), dictionary.SearchFirst("c?t"));
 			Assert.Equal(W("car"), dictionary.SearchFirst("ca+"));
 			Assert.Equal(W("car"), dictionary.SearchFirst("c*"));
+			Assert.Equal(W("cart"), dictionary.SearchFirst("car?"));
 			Assert.Null(dictionary.SearchFirst("x*"));
 		}
 

@@ -21,6 +21,7 @@ namespace Gamelogic.Words.Tests
 			Assert.Equal(Strings(dictionary), Strings(drawn.Distinct()));
 			Assert.NotNull(dictionary.Lookup(dictionary.GetRandomWord()));
 			Assert.NotNull(dictionary.Lookup(generator.Next()));
+			Assert.Null(Dictionary().GetRandomWord(random));
 		}
 	}
 

@@ -54,7 +54,7 @@ namespace Gamelogic.Words
 		public Word Next()
 		{
 			// Each call makes a new draw, so the same word may come back more than once. An empty
-			// dictionary gives whatever GetRandomWord returns for Count 0.
+			// dictionary gives null.
 			return dictionary.GetRandomWord(random);
 		}
 

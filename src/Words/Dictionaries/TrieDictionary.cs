@@ -179,8 +179,9 @@ namespace Gamelogic.Words.Dictionaries
 		/// <returns>The random word, or null if the dictionary is empty</returns>
 		public Word GetRandomWord(IRandom random)
 		{
-			// Count is the root's descendant count, so the index falls in [0, Count). On an empty
-			// dictionary this is Next(0), and the result then depends on SelectAt.
+			// Count is the root's descendant count, so the index falls in [0, Count).
+			if (Count == 0) return null;
+
 			var index = random.Next(Count);
 			return rootNode.SelectAt(index);
 		}
@@ -501,15 +502,8 @@ namespace Gamelogic.Words.Dictionaries
 
 		private Word SearchFirst(TrieDictionaryNode currentNode, int index, Word pattern, bool consumed)
 		{
-			// This returns at the first word node on the path, even before the pattern is used up.
-			// Its results can therefore differ from Search, which requires the whole pattern to be
-			// matched.
-			if (currentNode.Word != null)
-			{
-				return currentNode.Word;
-			}
-
-			if (pattern.Length <= index) return null;
+			// As in Search, a word counts only once the whole pattern is matched.
+			if (pattern.Length <= index) return currentNode.Word;
 			
 			Word result;
 
