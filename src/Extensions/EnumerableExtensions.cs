@@ -8,7 +8,8 @@ namespace Gamelogic.Extensions
 	public static class EnumerableExtensions
 	{
 		/// <summary>
-		/// Returns the element with the smallest key, or the default value for an empty sequence.
+		/// Returns the element with the smallest key, as Enumerable.MinBy does: null for an empty
+		/// sequence of a reference type.
 		/// </summary>
 		public static T MinBy<T, TKey>(this IEnumerable<T> source, Func<T, TKey> keySelector)
 		{
