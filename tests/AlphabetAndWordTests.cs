@@ -39,7 +39,7 @@ namespace Gamelogic.Words.Tests
 		}
 
 		[Fact]
-		public void CompareIsShortlexAndFollowsTheLetterOrder()
+		public void CompareIsLexicographicAndFollowsTheLetterOrder()
 		{
 			var reversed = new LatinAlphabet(new[] {"b", "a"});
 

@@ -23,8 +23,16 @@ namespace Gamelogic.Words.Tests
 			Assert.False(small.WordWithPrefixExists("x"));
 			Assert.Equal(2, small.Count);
 			Assert.Equal(new[] {"at", "cat"}, Strings(small));
+			Assert.Equal(4, small.SelectMany(outer => small).Count());
 			Assert.Equal(new[] {3, 2, 3}, new[] {small.LetterFrequences[0], small.LetterFrequences[2], small.LetterFrequences[19]});
 			Assert.Throws<ArgumentException>(() => small.AddWord(Word.Empty));
+
+			var root = new TrieDictionaryNode();
+			var prefix = new TrieDictionaryNode("a");
+			root.AddChild(0, prefix);
+			prefix.AddChild(0, new TrieDictionaryNode("t", W("at")));
+			prefix.SetWord(null);
+			Assert.Equal(W("at"), root.SelectAt(0));
 		}
 
 		[Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Gamelogic.Words.Dictionaries;
 using Xunit;
 using static Gamelogic.Words.Tests.Helpers;
@@ -53,6 +54,10 @@ namespace Gamelogic.Words.Tests
 			Assert.Equal(Alphabet.GetAlphagram(W("planets")), Alphabet.GetAlphagram(generated));
 			Assert.True(WordAlgorithms.HammingDistance(W("planets"), generated) >= 3);
 			Assert.Throws<ArgumentException>(() => WordAlgorithms.ShuffleWord(W("cat"), 4, random));
+
+			// "aab" can differ in two places at most; a shuffle that looked for three would not end.
+			var unreachable = Task.Run(() => WordAlgorithms.ShuffleWord(W("aab"), 3, random));
+			Assert.IsType<ArgumentException>(Assert.Throws<AggregateException>(() => unreachable.Wait(TimeSpan.FromSeconds(10))).InnerException);
 		}
 
 		[Fact]

@@ -276,7 +276,7 @@ namespace Gamelogic.Words
         }
 
 		/// <summary>
-		/// Shortlex comparison for words of the alphabet. 
+		/// Lexicographic comparison for words of the alphabet, by its letter order.
 		/// </summary>
 	    public int Compare(Word s1, Word s2)
 	    {

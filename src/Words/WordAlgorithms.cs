@@ -154,10 +154,18 @@ namespace Gamelogic.Words
 				throw new ArgumentException("Minimum hamming distance cannot be larger than the length of the given word");
 			}
 
+			// A place of the most frequent letter can only change by taking one of the other
+			// letters, so at most twice as many places as there are other letters can differ
+			// ("aaa": none, "aab": two).
+			int mostFrequentCount = wordLetters.GroupBy(letter => letter).Max(group => group.Count());
+
+			if(minHammingDistance > 2 * (wordLength - mostFrequentCount))
+			{
+				throw new ArgumentException("Minimum hamming distance cannot be reached by shuffling the given word");
+			}
+
 			IList<string> shuffle = new List<string>(wordLetters);
 
-			// Words whose letters are all the same (e.g. "aaa") never reach a positive distance,
-			// so this loop does not end for them.
 			while(HammingDistance(word, new Word(shuffle)) < minHammingDistance)
 			{
 				int i = random.Next(wordLength);

@@ -23,12 +23,6 @@ namespace Gamelogic.Words.Dictionaries
 		/// </summary>
 		private TrieDictionaryNode rootNode;
 
-		/// <summary>
-		/// Shared by every enumeration. Two enumerations interleaved on one dictionary would clear
-		/// each other's stack, because GetEnumerator clears it when it starts.
-		/// </summary>
-		private readonly Stack<TrieDictionaryNode> processStack = new Stack<TrieDictionaryNode>();
-
 		#endregion
 
 		#region Constructors
@@ -67,7 +61,8 @@ namespace Gamelogic.Words.Dictionaries
 		/// </summary>
 		public IEnumerator<Word> GetEnumerator()
 		{
-			processStack.Clear();
+			// Each enumeration has its own stack, so enumerations of one dictionary can be nested.
+			var processStack = new Stack<TrieDictionaryNode>();
 			processStack.Push(rootNode);
 
 			while (processStack.Count > 0)

@@ -107,7 +107,8 @@ namespace Gamelogic.Words.Dictionaries
 				throw new InvalidOperationException("Word " + (string)word + " already seems to exist in the dictionary. Are there differentiating characters missing from the alphabet?");
 			}
 
-			if(Word == null)
+			// Setting null on a node without a word changes nothing, so no count changes either.
+			if(Word == null && word != null)
 			{
 				Word = word;
 
