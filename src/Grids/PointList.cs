@@ -133,8 +133,7 @@ namespace Gamelogic.Grids
 	    public void RemoveAllBut(Predicate<TPoint> match)
 	    {
 	        // Inverts the predicate, so points that match are kept and all others are removed.
-	        Predicate<TPoint> keeper = point => !match(point);
-	        points.RemoveAll(keeper);
+	        points.RemoveAll(point => !match(point));
 	    }
 
 	    public void RemoveAll(Predicate<TPoint> match)

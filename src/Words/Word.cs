@@ -25,7 +25,7 @@ namespace Gamelogic.Words
 		private readonly string[] letters;
 		#endregion
 
-		#region Contsructors
+		#region Constructors
 		public Word()
 		{
 			letters = new string[0];

@@ -115,17 +115,17 @@ namespace Gamelogic.Words
 				throw new InvalidOperationException("Hamming distance is undefined for strings of different lengths");
 			}
 
-			int numMatches = 0;
+			int numMismatches = 0;
 
 			for(int i = 0; i < lengthA; i++)
 			{
 				if(splitWordA[i] != splitWordB[i])
 				{
-					numMatches++;
+					numMismatches++;
 				}
 			}
 
-			return numMatches;
+			return numMismatches;
 		}
 
 		#endregion
