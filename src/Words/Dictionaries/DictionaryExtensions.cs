@@ -97,8 +97,6 @@ namespace Gamelogic.Words.Dictionaries
 		{
 			using(var reader = new StreamReader(stream))
 			{
-				int count = 0;
-
 				while(!reader.EndOfStream)
 				{
 					string word = reader.ReadLine();
@@ -115,7 +113,6 @@ namespace Gamelogic.Words.Dictionaries
 						{
 							var splitWord = dictionary.Alphabet.CreateWord(word);
 							dictionary.AddWord(splitWord);
-							count++;
 						}
 						catch(InvalidOperationException exception)
 						{

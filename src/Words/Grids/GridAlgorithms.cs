@@ -291,11 +291,8 @@ namespace Gamelogic.Words.Grids
 
 				for (int i = 0; i < numDirections; i++)
 				{
-					int wordLength = 1;
 					var searchWord = new Word(grid[center]);
-					TPoint currentPoint = center;
-
-					currentPoint = directionFunction(currentPoint, i);
+					TPoint currentPoint = directionFunction(center, i);
 
 					// The list is shared across directions, so cells from a failed direction must
 					// be dropped.
@@ -320,7 +317,6 @@ namespace Gamelogic.Words.Grids
 							return addedWord;
 						}
 
-						wordLength++;
 						currentPoint = directionFunction(currentPoint, i);
 					}
 				}
@@ -410,9 +406,9 @@ namespace Gamelogic.Words.Grids
 		{
 			var connectedLines = FindAllConnectedLines(grid, pointsToCheck);
 
-			var tempConnectedLines = connectedLines.Select(l => new Word(l.Select(p => grid[p].ToLower())));
+			var lineWords = connectedLines.Select(l => new Word(l.Select(p => grid[p].ToLower())));
 
-			return tempConnectedLines.All(word => dictionary.Search(word).Any() || dictionary.Search(Reverse(word)).Any());
+			return lineWords.All(word => dictionary.Search(word).Any() || dictionary.Search(Reverse(word)).Any());
 		}
 
 		/// <summary>
