@@ -22,6 +22,6 @@ namespace Gamelogic
 		/// Typed version of Next; T is covariant, so a generator of a derived type can be used as a
 		/// generator of a base type.
 		/// </summary>
-		T Next();
+		new T Next();
 	}
 }

@@ -89,9 +89,9 @@ namespace Gamelogic.Words
 		private const string OneOrMore_ = "+";
 		private const string ZeroOrMore_ = "*";
 
-		private static readonly Word One = new Word("?");
-        private static readonly Word OneOrMore = new Word("+");
-        private static readonly Word ZeroOrMore = new Word("*");
+		private static readonly Word One = new Word(One_);
+        private static readonly Word OneOrMore = new Word(OneOrMore_);
+        private static readonly Word ZeroOrMore = new Word(ZeroOrMore_);
         #endregion
 
         #region Private variables
